@@ -169,6 +169,7 @@ public class StoreScript : MonoBehaviour
 	{
 		if(Input.GetMouseButtonDown(0))
 		{
+			buttonsClickFunction(Input.mousePosition);
 		}
 	}
 }

@@ -157,10 +157,10 @@ namespace UnityEngine
 		internal bool awoken, started;
 
 		internal void Call(string method, params object[] args) =>
-			GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, args);
+			GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, args, null);
 
 		public Coroutine StartCoroutine(string methodName) =>
-			StartCoroutine((IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null));
+			StartCoroutine((IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, BindingFlags.DoNotWrapExceptions, null, null, null));
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
@@ -172,6 +172,13 @@ namespace UnityEngine
 		public void Invoke(string methodName, float time) => Engine.Schedule(this, Time.time + time, () => Call(methodName));
 
 		public static void print(object message) => Debug.Log(message);
+
+		internal override Component CloneFor(GameObject owner)
+		{
+			var copy = (MonoBehaviour)base.CloneFor(owner);
+			copy.awoken = copy.started = false;
+			return copy;
+		}
 	}
 
 	public class Transform : Component
