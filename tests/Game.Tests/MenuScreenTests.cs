@@ -170,6 +170,13 @@ public class UpgradeScreenTests
 		Assert.Equal("", player.Run("tap equip"));
 		Assert.Equal(1, BowSwitcher.currentBow);
 		Assert.Equal("SELECTED", Text("statustext"));
+		GameController.leveltoload = 3;
+		player.Run("tap nextbtn");
+		player.Run("wait 0.1");
+		Assert.Equal("level3", Application.loadedLevelName);
+
+		player = new Player("upgrade");
+		player.Run("wait 1.5");
 		player.Run("tap homebtn");
 		player.Run("wait 0.1");
 		Assert.Equal("menupage", Application.loadedLevelName);
