@@ -33,12 +33,23 @@ public class OBMENOInApps : MonoBehaviour {
 		// allSkus needs at least six entries when the earlier ones do not match, or indexing
 		// throws.
 		if (purchase.productId == allSkus[0]) {
+			PlayerPrefs.SetString(gameEnum.NoAds, "true");
         } else if (purchase.productId == allSkus[1]) {
+			unlockAllBows();
         } else if (purchase.productId == allSkus[2]) {
+			unlockAllBows();
+			PlayerPrefs.SetInt("archerylocks", 15);
         } else if (purchase.productId == allSkus[3]) {
         } else if (purchase.productId == allSkus[4]) {
         } else if (purchase.productId == allSkus[5]) {
         }
+	}
+	
+	void unlockAllBows()
+	{
+		for (int i = 2; i <= 6; i++) {
+			PlayerPrefs.SetInt("bow" + i + "buy", 1);
+		}
 	}
 	
 }

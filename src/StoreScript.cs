@@ -22,6 +22,7 @@ public class StoreScript : MonoBehaviour
 
 	private bool onTimeclick;
 	private bool mgamesclicked;
+	private string[] skus;
 	
 	void Start()
 	{
@@ -95,7 +96,7 @@ public class StoreScript : MonoBehaviour
 		
 		string base64EncodedPublicKey = "YOUR_BASE64_ENCODED_PUBLIC_KEY";
 		onTimeclick = false;
-		string[] skus = { 
+		skus = new string[] { 
 			"com.obrono.archerychallenge.noads", 
 			"com.obrono.archerychallenge.unlockallbows", 
 			"com.obrono.archerychallenge.unlockalllevelsandbows", 
@@ -150,17 +151,20 @@ public class StoreScript : MonoBehaviour
 		if(buyNoAds.GetScreenRect().Contains (position) && onTimeclick == false && buyNoAds.gameObject.activeInHierarchy)
 		{	
 			onTimeclick = true;
+			GoogleIAB.purchaseProduct(skus[0]);
 		}
 		
 		if(buyAllBows.GetScreenRect().Contains (position) && onTimeclick == false  && buyAllBows.gameObject.activeInHierarchy)
 		{
 			onTimeclick = true;
+			GoogleIAB.purchaseProduct(skus[1]);
 		}
 		
 		
 		if(buyAllBowsLevels.GetScreenRect().Contains (position) && onTimeclick == false && buyAllBowsLevels.gameObject.activeInHierarchy)
 		{
 			onTimeclick = true;
+			GoogleIAB.purchaseProduct(skus[2]);
 		}
 	}
 
