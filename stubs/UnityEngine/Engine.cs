@@ -253,8 +253,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static void DeleteAll() => values.Clear();
-
 		public static int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out var v) && int.TryParse(v, out var i) ? i : defaultValue;
 
 		public static string GetString(string key, string defaultValue = "") => values.TryGetValue(key, out var v) ? v : defaultValue;
