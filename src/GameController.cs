@@ -420,7 +420,7 @@ public class GameController : MonoBehaviour
 			{
 				this.hidePauseScreen();
 			}
-			if (this.moregamesbtn.GetScreenRect().Contains(Input.mousePosition))
+			if (this.moregamesbtn.enabled && this.moregamesbtn.GetScreenRect().Contains(Input.mousePosition))
 			{
 				Debug.Log("more games");
 				if (OBMENOAdsManager.Instance)

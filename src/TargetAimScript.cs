@@ -18,7 +18,7 @@ public class TargetAimScript : MonoBehaviour {
 	private float dist_from_center;
 	GameObject effect;
 	bool blastready;
-	int timer;
+	float timer;
 	GameObject campointt;
 	soundcontroller sc;
 	
@@ -119,9 +119,10 @@ public class TargetAimScript : MonoBehaviour {
 
 	void Update () {
 		if (blastready) {
-			// This is counted in frames: the burst happens on the 21st frame after the hit.
-			timer++;
-			if(timer>20)
+			// This is counted in seconds, so the burst comes after the 0.3 s coin coroutine at
+			// any frame rate (the 21st frame after the hit at 60 frames a second).
+			timer+=Time.deltaTime;
+			if(timer>0.34f)
 			{
 				effect=Instantiate(Resources.Load("bottleBlast_brown")) as GameObject;
 				effect.transform.position=this.transform.position;

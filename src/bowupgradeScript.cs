@@ -640,9 +640,9 @@ public class bowupgradeScript : MonoBehaviour
             {
                 Application.LoadLevelAsync("menupage");
             }
-            // The buy, equip and equiped buttons occupy the same rectangle, so this one check
-            // handles buying as well as equipping.
-            if ((buybtn.GetScreenRect()).Contains(Input.mousePosition))
+            // The buy, equip and equiped buttons share one position, but equip is wider than buy,
+            // so its own rectangle is checked too while it is shown.
+            if ((buybtn.GetScreenRect()).Contains(Input.mousePosition) || (equip.gameObject.activeInHierarchy && (equip.GetScreenRect()).Contains(Input.mousePosition)))
             {
                 selectBowOnCondition();
             }
@@ -704,6 +704,7 @@ public class bowupgradeScript : MonoBehaviour
             TransparentBG.gameObject.SetActive(true);
             statustext.text = "SELECTED";
             BowSwitcher.currentBow = 1;
+            showbutton("equiped");
         }
         if (bow_to_select == 2)
         {

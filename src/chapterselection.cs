@@ -710,7 +710,7 @@ public class Chapterselection : MonoBehaviour {
 				}
 				if(clickedon=="icon16"){
 					if(!locks[15]){
-						GameController.leveltoload=15;
+						GameController.leveltoload=16;
 						Application.LoadLevel("upgrade");
 					}
 				}

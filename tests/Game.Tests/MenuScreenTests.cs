@@ -67,6 +67,21 @@ public class MenuScreenTests
 		player.Run("wait 0.1");
 		Assert.Equal("upgrade", Application.loadedLevelName);
 		Assert.Equal(3, GameController.leveltoload);
+
+		// The last stage, at the far end of the strip, opens level 16.
+		PlayerPrefs.SetInt("archerylocks", 16);
+		player = new Player("chapterselection");
+		player.Run("wait 1");
+		for (int i = 0; i < 2; i++)
+		{
+			player.Run("press 1200 300");
+			player.Run("move 200 300");
+			player.Run("release");
+		}
+		player.Run("wait 1");
+		player.Run("tap 1230 300");
+		player.Run("wait 0.1");
+		Assert.Equal(16, GameController.leveltoload);
 	}
 
 	[Fact]
@@ -160,6 +175,7 @@ public class UpgradeScreenTests
 		player.Run("tap boww4");
 		player.Run("wait 0.7");
 		Assert.Equal("NOT  ENOUGH MONEY", Text("statustext"));
+		Rect buy = GameObject.Find("buybtn").guiTexture.GetScreenRect();
 		player.Run("tap buybtn");
 		Assert.Equal("2000", Text("money"));
 		Assert.Equal(0, PlayerPrefs.GetInt("bow4buy"));
@@ -167,7 +183,9 @@ public class UpgradeScreenTests
 
 		player.Run("tap boww1");
 		player.Run("wait 0.7");
-		Assert.Equal("", player.Run("tap equip"));
+		// The right part of equip, beyond the narrower buy button's width.
+		Assert.True(buy.x + buy.width < 950);
+		player.Run("tap 950 270");
 		Assert.Equal(1, BowSwitcher.currentBow);
 		Assert.Equal("SELECTED", Text("statustext"));
 		GameController.leveltoload = 3;
