@@ -6,6 +6,17 @@ public class MenuScreenTests
 {
 	static string Text(string name) => GameObject.Find(name).guiText.text;
 
+	// Two long drags to the left bring the strip to its last icon.
+	static void ScrollToTheEnd(Player player)
+	{
+		for (int i = 0; i < 2; i++)
+		{
+			player.Run("press 1200 300");
+			player.Run("move 200 300");
+			player.Run("release");
+		}
+	}
+
 	[Theory]
 	[InlineData(null)]
 	[InlineData("MenuScript")]
@@ -50,12 +61,7 @@ public class MenuScreenTests
 		player.Run("move 1200 300");
 		player.Run("release");
 		Assert.Equal(-0.034f, slider.position.x, 3);
-		for (int i = 0; i < 2; i++)
-		{
-			player.Run("press 1200 300");
-			player.Run("move 200 300");
-			player.Run("release");
-		}
+		ScrollToTheEnd(player);
 		Assert.Equal(-1.894f, slider.position.x, 3);
 		player.Run("tap backbtn");
 		player.Run("wait 0.1");
@@ -72,12 +78,7 @@ public class MenuScreenTests
 		PlayerPrefs.SetInt("archerylocks", 16);
 		player = new Player("chapterselection");
 		player.Run("wait 1");
-		for (int i = 0; i < 2; i++)
-		{
-			player.Run("press 1200 300");
-			player.Run("move 200 300");
-			player.Run("release");
-		}
+		ScrollToTheEnd(player);
 		player.Run("wait 1");
 		player.Run("tap 1230 300");
 		player.Run("wait 0.1");
