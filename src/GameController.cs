@@ -277,43 +277,43 @@ public class GameController : MonoBehaviour
 		this.readyArrowHash = Animator.StringToHash("Base Layer.bowShaking");
 		this.handdownHash = Animator.StringToHash("Base Layer.handDownAnim");
 		this.pauseButton = GameObject.Find("PauseButton").guiTexture;
-		this.pauseButton.pixelInset = new Rect(0f, 0f, (float)Screen.width * 0.07f, (float)Screen.width * 0.07f);
+		this.pauseButton.pixelInset = new Rect(0f, 0f, Screen.width * 0.07f, Screen.width * 0.07f);
 		this.pauseButton.transform.position = new Vector3(0.92f, 0.87f, 0f);
 		this.blackbg = GameObject.Find("lc_bg_black").guiTexture;
-		this.blackbg.pixelInset = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+		this.blackbg.pixelInset = new Rect(0f, 0f, Screen.width, Screen.height);
 		this.blackbg.transform.position = new Vector3(0f, 0f, 1f);
 		this.pauseScreenBg = GameObject.Find("PauseBg").guiTexture;
-		this.pauseScreenBg.pixelInset = new Rect(0f, 0f, (float)Screen.width * 0.65f, (float)Screen.height * 0.65f);
+		this.pauseScreenBg.pixelInset = new Rect(0f, 0f, Screen.width * 0.65f, Screen.height * 0.65f);
 		this.pauseScreenBg.transform.position = new Vector3(0.16f, 0.15f, 2.5f);
 		this.pauseScreenBg.enabled = false;
 		this.closebtn = GameObject.Find("closebtn").guiTexture;
-		this.closebtn.pixelInset = new Rect(0f, 0f, (float)Screen.width * 0.07f, (float)Screen.width * 0.07f);
+		this.closebtn.pixelInset = new Rect(0f, 0f, Screen.width * 0.07f, Screen.width * 0.07f);
 		this.closebtn.transform.position = new Vector3(0.75f, -5f, 3f);
 		this.closebtn.enabled = false;
 		this.homebtn = GameObject.Find("homebtn").guiTexture;
-		this.homebtn.pixelInset = new Rect(0f, 0f, (float)Screen.width * 0.085f, (float)Screen.width * 0.085f);
+		this.homebtn.pixelInset = new Rect(0f, 0f, Screen.width * 0.085f, Screen.width * 0.085f);
 		this.homebtn.transform.position = new Vector3(0.32f, 0.45f, 3f);
 		this.homebtn.enabled = false;
 		this.resetbtn = GameObject.Find("resetbtn").guiTexture;
-		this.resetbtn.pixelInset = new Rect(0f, 0f, (float)Screen.width * 0.085f, (float)Screen.width * 0.085f);
+		this.resetbtn.pixelInset = new Rect(0f, 0f, Screen.width * 0.085f, Screen.width * 0.085f);
 		this.resetbtn.transform.position = new Vector3(0.48f, 0.45f, 3f);
 		this.resetbtn.enabled = false;
 		this.moregamesbtn = GameObject.Find("moregamesbtn").guiTexture;
-		this.moregamesbtn.pixelInset = new Rect(0f, 0f, (float)Screen.width * 0.085f, (float)Screen.width * 0.085f);
+		this.moregamesbtn.pixelInset = new Rect(0f, 0f, Screen.width * 0.085f, Screen.width * 0.085f);
 		this.moregamesbtn.transform.position = new Vector3(0.65f, 0.45f, 3f);
 		this.moregamesbtn.enabled = false;
 		this.timebackground = GameObject.Find("timebg").guiTexture;
-		this.timebackground.pixelInset = new Rect(0f, 0f, (float)Screen.width * 0.13f, (float)Screen.width * 0.06f);
+		this.timebackground.pixelInset = new Rect(0f, 0f, Screen.width * 0.13f, Screen.width * 0.06f);
 		this.timebackground.transform.position = new Vector3(0.45f, 0.88f, -1f);
 		this.timertext = GameObject.Find("TimerText").guiText;
 		this.timertext.transform.position = new Vector3(0.46f, 0.9f, 0f);
-		this.timertext.fontSize = Mathf.CeilToInt((float)Screen.height * 0.029f);
+		this.timertext.fontSize = Mathf.CeilToInt(Screen.height * 0.029f);
 		this.arrowcountimg = GameObject.Find("arrowcountimg").guiTexture;
 		this.arrowcountimg = GUIUtils.FindAndFit("arrowcountimg");
 		this.arrowcountimg.transform.position = new Vector3(0f, 0.82f, -1f);
 		this.arrowcount = GameObject.Find("arrowcount").guiText;
 		this.arrowcount.transform.position = new Vector3(0.065f, 0.89f, 0.5f);
-		this.arrowcount.fontSize = Mathf.CeilToInt((float)Screen.height * 0.029f);
+		this.arrowcount.fontSize = Mathf.CeilToInt(Screen.height * 0.029f);
 		this.arrowcount.text = GameController.totalArrows.ToString();
 		// Bonus levels start paused. No help popup is shown for them, so something outside this
 		// class has to unpause them.
@@ -329,7 +329,7 @@ public class GameController : MonoBehaviour
 			Camera.main.transform.LookAt(this.mainAim.transform);
 			GameController.gamePaused = true;
 			this.helppopup = GameObject.Find("helppopup").guiTexture;
-			this.helppopup.pixelInset = new Rect(0f, 0f, (float)Screen.width * 0.6f, (float)Screen.width * 0.4f);
+			this.helppopup.pixelInset = new Rect(0f, 0f, Screen.width * 0.6f, Screen.width * 0.4f);
 			this.helppopup.transform.position = new Vector3(0.19f, 5f, 10f);
 			iTween.MoveTo(this.helppopup.gameObject, iTween.Hash(new object[]
 			{
@@ -342,12 +342,12 @@ public class GameController : MonoBehaviour
 				"delay",
 				0.1f
 			}));
-			Color color = this.blackbg.guiTexture.color;
+			Color color = this.blackbg.color;
 			color.a = 0.5f;
-			this.blackbg.guiTexture.color = color;
-			color = this.helppopup.guiTexture.color;
+			this.blackbg.color = color;
+			color = this.helppopup.color;
 			color.a = 0.5f;
-			this.helppopup.guiTexture.color = color;
+			this.helppopup.color = color;
 		}
 		// Levels 14 and 15 show a hint about how many targets end the level.
 		if (GameController.currentLevel == 14)
@@ -358,7 +358,7 @@ public class GameController : MonoBehaviour
 			gameObject.GetComponent<GUIText>().text = "AIM 10 TARGETS TO COMPLETE THE LEVEL";
 			gameObject.transform.position = new Vector3(0.58f, 0.09f, 0.5f);
 			gameObject.GetComponent<GUIText>().fontStyle = FontStyle.Bold;
-			gameObject.GetComponent<GUIText>().fontSize = Mathf.CeilToInt((float)Screen.height * 0.03f);
+			gameObject.GetComponent<GUIText>().fontSize = Mathf.CeilToInt(Screen.height * 0.03f);
 		}
 		if (GameController.currentLevel == 15)
 		{
@@ -368,7 +368,7 @@ public class GameController : MonoBehaviour
 			gameObject.GetComponent<GUIText>().text = "AIM 12 TARGETS TO COMPLETE THE LEVEL";
 			gameObject.transform.position = new Vector3(0.58f, 0.09f, 0.5f);
 			gameObject.GetComponent<GUIText>().fontStyle = FontStyle.Bold;
-			gameObject.GetComponent<GUIText>().fontSize = Mathf.CeilToInt((float)Screen.height * 0.03f);
+			gameObject.GetComponent<GUIText>().fontSize = Mathf.CeilToInt(Screen.height * 0.03f);
 		}
 		if (OBMENOAdsManager.Instance)
 		{
@@ -408,9 +408,9 @@ public class GameController : MonoBehaviour
 				GameController.gamePaused = false;
 				GameController.timer = 0;
 				GameController.startTime = (int)Time.time;
-				Color color = this.blackbg.guiTexture.color;
+				Color color = this.blackbg.color;
 				color.a = 0f;
-				this.blackbg.guiTexture.color = color;
+				this.blackbg.color = color;
 				// The popup is moved off screen rather than disabled.
 				this.helppopup.transform.position = new Vector3(-5.19f, 0.16f, 10f);
 				GameController.helprun = true;
@@ -592,11 +592,11 @@ public class GameController : MonoBehaviour
 					Vector3 normalized = (this.targetObject.transform.position - GameController.arrow.transform.position).normalized;
 					// Each shot is a fresh copy of the "arr" prefab. The nocked arrow is only
 					// hidden and is reused for the next shot.
-					GameController.shootArrow = (Instantiate(Resources.Load("arr") as GameObject) as GameObject);
+					GameController.shootArrow = Instantiate(Resources.Load("arr")) as GameObject;
 					GameController.shootArrow.rigidbody.isKinematic = false;
 					GameController.shootArrow.transform.position = GameController.arrow.transform.position;
 					GameController.shootArrow.transform.rotation = GameController.arrow.transform.rotation;
-					GameController.shootArrow.rigidbody.AddForce(normalized * (float)GameController.bowStrength);
+					GameController.shootArrow.rigidbody.AddForce(normalized * GameController.bowStrength);
 					GameController.Arrows.Add(GameController.shootArrow);
 					this.arrowReady = false;
 					// 150 is the number of Update frames before the next arrow is ready, unless a
@@ -722,24 +722,24 @@ public class GameController : MonoBehaviour
 		this.temp.x = this.mainAim.transform.position.x;
 		this.temp.y = this.mainAim.transform.position.y;
 		this.temp.z = this.mainAim.transform.position.z;
-		if (this.temp.x < (float)left)
+		if (this.temp.x < left)
 		{
-			this.temp.x = (float)left;
+			this.temp.x = left;
 			this.finalpos = this.mainAim.transform.position;
 		}
-		if (this.temp.x > (float)right)
+		if (this.temp.x > right)
 		{
-			this.temp.x = (float)right;
+			this.temp.x = right;
 			this.finalpos = this.mainAim.transform.position;
 		}
-		if (this.temp.y > (float)top)
+		if (this.temp.y > top)
 		{
-			this.temp.y = (float)top;
+			this.temp.y = top;
 			this.finalpos = this.mainAim.transform.position;
 		}
-		if (this.temp.y < (float)bottm)
+		if (this.temp.y < bottm)
 		{
-			this.temp.y = (float)bottm;
+			this.temp.y = bottm;
 			this.finalpos = this.mainAim.transform.position;
 		}
 		this.mainAim.transform.position = this.temp;
@@ -908,9 +908,9 @@ public class GameController : MonoBehaviour
 			"delay",
 			0.4f
 		}));
-		Color color = this.blackbg.guiTexture.color;
+		Color color = this.blackbg.color;
 		color.a = 0.5f;
-		this.blackbg.guiTexture.color = color;
+		this.blackbg.color = color;
 	}
 
 	private void hidePauseScreen()
@@ -924,9 +924,9 @@ public class GameController : MonoBehaviour
 		this.resetbtn.enabled = false;
 		this.moregamesbtn.enabled = false;
 		this.closebtn.enabled = false;
-		Color color = this.blackbg.guiTexture.color;
+		Color color = this.blackbg.color;
 		color.a = 0f;
-		this.blackbg.guiTexture.color = color;
+		this.blackbg.color = color;
 		if (GameController.mute)
 		{
 			AudioListener.volume = 0f;

@@ -25,9 +25,9 @@ public class MenuScript : MonoBehaviour {
 		// the whole screen at any resolution.
 		menubg.pixelInset = new Rect(0,0,Screen.width,Screen.height);
 		menubg.transform.position = new Vector3(0,0,0);
-		Color tc = menubg.guiTexture.color;
+		Color tc = menubg.color;
 		tc.a = 0.0f;
-		menubg.guiTexture.color = tc;
+		menubg.color = tc;
 		iTween.FadeTo(menubg.gameObject,iTween.Hash("alpha",1,"time",0.5f));
 		title_archery = GameObject.Find("title_archery").guiTexture;
 		// Both sides scale with Screen.width so the title keeps its aspect ratio. On a 1000 px

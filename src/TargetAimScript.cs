@@ -31,7 +31,7 @@ public class TargetAimScript : MonoBehaviour {
 		textDisplay = text_trans.gameObject.GetComponent<TextMesh>();
 		// This expects a sibling named "campoint" under the same parent, used as the follow-camera
 		// spot.
-		campointt = base.gameObject.transform.parent.transform.FindChild("campoint").gameObject;
+		campointt = transform.parent.FindChild("campoint").gameObject;
 		CoinsPos = GameObject.Find("CoinsPos");
 		sc = GameObject.Find("soundclipps").GetComponent <soundcontroller>();
 	}

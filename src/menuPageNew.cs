@@ -95,7 +95,7 @@ public class menuPageNew : MonoBehaviour {
 		//moregames
 		moregames_btn = GameObject.Find ("moregames_btn").guiTexture;
 		// The whole menu shares one static counter that counts how many times it has started.
-		moregames_btn = GUIUtils.FindAndFit("moregames_btn").guiTexture;
+		moregames_btn = GUIUtils.FindAndFit("moregames_btn");
 		
 		moregames_btn.transform.position   =    new Vector3(0.65f,-1f,0.3f);
 		iTween.MoveTo(moregames_btn.gameObject,iTween.Hash("y",0.1, "time",0.5f, "easeType","easeOutExpo",   "delay",1.2f));

@@ -22,16 +22,16 @@ public class menuScriptNSR : MonoBehaviour {
 		menubg = GameObject.Find ("menubg").guiTexture;
 		// Stretches the background over the whole screen in pixels, with its position at the
 		// viewport origin.
-		menubg.pixelInset = new Rect(0, 0,  (float)Screen.width,  (float)Screen.height);
+		menubg.pixelInset = new Rect(0, 0,  Screen.width,  Screen.height);
 		
 		menubg.transform.position = new Vector3(0,0,0);
 		
 		
 		
-		Color temp = menubg.guiTexture.color;
+		Color temp = menubg.color;
 		// Starts fully transparent so the FadeTo below fades the background in over half a second.
 		temp.a = 0f;
-		menubg.guiTexture.color = temp;
+		menubg.color = temp;
 		
 			
 		iTween.FadeTo(menubg.gameObject,iTween.Hash("alpha",1, "time",0.5f));

@@ -27,7 +27,7 @@ public class settingsController : MonoBehaviour {
 	bool popup;
 	// Use this for initialization
 	void Start () {
-		bg.pixelInset = new Rect(0, 0,  (float)Screen.width,  (float)Screen.height);
+		bg.pixelInset = new Rect(0, 0,  Screen.width,  Screen.height);
 		
 		
 		
