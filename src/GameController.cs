@@ -135,12 +135,10 @@ public class GameController : MonoBehaviour
 		GameController.startTime = 0;
 		GameController.timer = 0;
 
-		string text = Application.loadedLevelName;
 		// Scene names must be a five-character prefix followed by the level number, e.g. "level12"
 		// gives "12" and then 12. The reset button rebuilds the name as "level" + number, so both
 		// must agree. A name without a numeric tail makes int.Parse throw.
-		text = text.Substring(5);
-		GameController.currentLevel = int.Parse(text);
+		GameController.currentLevel = int.Parse(Application.loadedLevelName.Substring(5));
 		this.levelno = GameController.currentLevel;
 		GameController.leveltoload = this.levelno;
 		this.lcplayshow = false;
@@ -258,7 +256,7 @@ public class GameController : MonoBehaviour
 		}
 		// bowswitcher runs as a coroutine so the bow switch happens on a later frame, not inside
 		// this Start.
-		base.StartCoroutine("bowswitcher");
+		StartCoroutine("bowswitcher");
 		// The countdown is measured from here, after setup. Paused screens and the help popup
 		// reset it again when play resumes.
 		GameController.startTime = (int)Time.time;
@@ -331,17 +329,7 @@ public class GameController : MonoBehaviour
 			this.helppopup = GameObject.Find("helppopup").guiTexture;
 			this.helppopup.pixelInset = new Rect(0f, 0f, Screen.width * 0.6f, Screen.width * 0.4f);
 			this.helppopup.transform.position = new Vector3(0.19f, 5f, 10f);
-			iTween.MoveTo(this.helppopup.gameObject, iTween.Hash(new object[]
-			{
-				"y",
-				0.16f,
-				"time",
-				0.5f,
-				"easeType",
-				"easeOutExpo",
-				"delay",
-				0.1f
-			}));
+			iTween.MoveTo(this.helppopup.gameObject, iTween.Hash("y", 0.16f, "time", 0.5f, "easeType", "easeOutExpo", "delay", 0.1f));
 			Color color = this.blackbg.color;
 			color.a = 0.5f;
 			this.blackbg.color = color;
@@ -386,7 +374,6 @@ public class GameController : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.01f);
 		BowSwitcher.bows.switchTo(BowSwitcher.currentBow);
-		yield break;
 	}
 
 	private void Update()
@@ -515,7 +502,7 @@ public class GameController : MonoBehaviour
 		// check runs every frame.
 		if (!GameController.bonuslevel && GameController.LEVELCOMPLETE && !this.lcplayshow)
 		{
-			base.StartCoroutine("showlcpage");
+			StartCoroutine("showlcpage");
 			this.lcplayshow = true;
 		}
 	}
@@ -542,7 +529,6 @@ public class GameController : MonoBehaviour
 			GameObject.Find("RainEffect").GetComponent<AudioSource>().Stop();
 		}
 		beepcontrol.obj.stopBeepSound();
-		yield break;
 	}
 
 	private void directionController()
@@ -843,71 +829,21 @@ public class GameController : MonoBehaviour
 		}
 		// Each pause element starts off screen and slides in with staggered delays (0.07 to 0.5
 		// s).
-		iTween.MoveTo(this.pauseScreenBg.gameObject, iTween.Hash(new object[]
-		{
-			"y",
-			0.185f,
-			"time",
-			0.5f,
-			"easeType",
-			"easeOutExpo",
-			"delay",
-			0.07f
-		}));
+		iTween.MoveTo(this.pauseScreenBg.gameObject, iTween.Hash("y", 0.185f, "time", 0.5f, "easeType", "easeOutExpo", "delay", 0.07f));
 		GameController.gamePaused = true;
 		this.pauseButton.enabled = false;
 		this.closebtn.enabled = true;
 		this.closebtn.transform.position = new Vector3(0.75f, -5f, 3f);
-		iTween.MoveTo(this.closebtn.gameObject, iTween.Hash(new object[]
-		{
-			"y",
-			0.68,
-			"time",
-			0.5f,
-			"easeType",
-			"easeOutExpo",
-			"delay",
-			0.5f
-		}));
+		iTween.MoveTo(this.closebtn.gameObject, iTween.Hash("y", 0.68, "time", 0.5f, "easeType", "easeOutExpo", "delay", 0.5f));
 		this.homebtn.enabled = true;
 		this.homebtn.transform.position = new Vector3(0.29f, -1f, 3f);
-		iTween.MoveTo(this.homebtn.gameObject, iTween.Hash(new object[]
-		{
-			"y",
-			0.395,
-			"time",
-			0.5f,
-			"easeType",
-			"easeOutExpo",
-			"delay",
-			0.2f
-		}));
+		iTween.MoveTo(this.homebtn.gameObject, iTween.Hash("y", 0.395, "time", 0.5f, "easeType", "easeOutExpo", "delay", 0.2f));
 		this.resetbtn.enabled = true;
 		this.resetbtn.transform.position = new Vector3(0.455f, -1f, 3f);
-		iTween.MoveTo(this.resetbtn.gameObject, iTween.Hash(new object[]
-		{
-			"y",
-			0.395f,
-			"time",
-			0.5f,
-			"easeType",
-			"easeOutExpo",
-			"delay",
-			0.3f
-		}));
+		iTween.MoveTo(this.resetbtn.gameObject, iTween.Hash("y", 0.395f, "time", 0.5f, "easeType", "easeOutExpo", "delay", 0.3f));
 		this.moregamesbtn.enabled = true;
 		this.moregamesbtn.transform.position = new Vector3(0.62f, -1f, 3f);
-		iTween.MoveTo(this.moregamesbtn.gameObject, iTween.Hash(new object[]
-		{
-			"y",
-			0.395f,
-			"time",
-			0.5f,
-			"easeType",
-			"easeOutExpo",
-			"delay",
-			0.4f
-		}));
+		iTween.MoveTo(this.moregamesbtn.gameObject, iTween.Hash("y", 0.395f, "time", 0.5f, "easeType", "easeOutExpo", "delay", 0.4f));
 		Color color = this.blackbg.color;
 		color.a = 0.5f;
 		this.blackbg.color = color;
