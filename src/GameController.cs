@@ -340,23 +340,23 @@ public class GameController : MonoBehaviour
 		// Levels 14 and 15 show a hint about how many targets end the level.
 		if (GameController.currentLevel == 14)
 		{
-			GameObject gameObject = new GameObject();
-			gameObject.name = "NO_TO_SHOOT";
-			gameObject.AddComponent(typeof(GUIText));
-			gameObject.GetComponent<GUIText>().text = "AIM 10 TARGETS TO COMPLETE THE LEVEL";
-			gameObject.transform.position = new Vector3(0.58f, 0.09f, 0.5f);
-			gameObject.GetComponent<GUIText>().fontStyle = FontStyle.Bold;
-			gameObject.GetComponent<GUIText>().fontSize = Mathf.CeilToInt(Screen.height * 0.03f);
+			GameObject hint = new GameObject();
+			hint.name = "NO_TO_SHOOT";
+			hint.AddComponent(typeof(GUIText));
+			hint.GetComponent<GUIText>().text = "AIM 10 TARGETS TO COMPLETE THE LEVEL";
+			hint.transform.position = new Vector3(0.58f, 0.09f, 0.5f);
+			hint.GetComponent<GUIText>().fontStyle = FontStyle.Bold;
+			hint.GetComponent<GUIText>().fontSize = Mathf.CeilToInt(Screen.height * 0.03f);
 		}
 		if (GameController.currentLevel == 15)
 		{
-			GameObject gameObject = new GameObject();
-			gameObject.name = "NO_TO_SHOOT";
-			gameObject.AddComponent(typeof(GUIText));
-			gameObject.GetComponent<GUIText>().text = "AIM 12 TARGETS TO COMPLETE THE LEVEL";
-			gameObject.transform.position = new Vector3(0.58f, 0.09f, 0.5f);
-			gameObject.GetComponent<GUIText>().fontStyle = FontStyle.Bold;
-			gameObject.GetComponent<GUIText>().fontSize = Mathf.CeilToInt(Screen.height * 0.03f);
+			GameObject hint = new GameObject();
+			hint.name = "NO_TO_SHOOT";
+			hint.AddComponent(typeof(GUIText));
+			hint.GetComponent<GUIText>().text = "AIM 12 TARGETS TO COMPLETE THE LEVEL";
+			hint.transform.position = new Vector3(0.58f, 0.09f, 0.5f);
+			hint.GetComponent<GUIText>().fontStyle = FontStyle.Bold;
+			hint.GetComponent<GUIText>().fontSize = Mathf.CeilToInt(Screen.height * 0.03f);
 		}
 		if (OBMENOAdsManager.Instance)
 		{
@@ -575,14 +575,14 @@ public class GameController : MonoBehaviour
 					GameController.arrow.SetActive(false);
 					// The direction runs from the nocked arrow to targetPoint and is normalized,
 					// so bowStrength alone sets the push: 4000 along a unit vector.
-					Vector3 normalized = (this.targetObject.transform.position - GameController.arrow.transform.position).normalized;
+					Vector3 direction = (this.targetObject.transform.position - GameController.arrow.transform.position).normalized;
 					// Each shot is a fresh copy of the "arr" prefab. The nocked arrow is only
 					// hidden and is reused for the next shot.
 					GameController.shootArrow = Instantiate(Resources.Load("arr")) as GameObject;
 					GameController.shootArrow.rigidbody.isKinematic = false;
 					GameController.shootArrow.transform.position = GameController.arrow.transform.position;
 					GameController.shootArrow.transform.rotation = GameController.arrow.transform.rotation;
-					GameController.shootArrow.rigidbody.AddForce(normalized * GameController.bowStrength);
+					GameController.shootArrow.rigidbody.AddForce(direction * GameController.bowStrength);
 					GameController.Arrows.Add(GameController.shootArrow);
 					this.arrowReady = false;
 					// 150 is the number of Update frames before the next arrow is ready, unless a
@@ -746,9 +746,9 @@ public class GameController : MonoBehaviour
 		// destroyed, at most one per frame.
 		if (GameController.Arrows.Count > 1)
 		{
-			GameObject gameObject = GameController.Arrows[0];
+			GameObject oldest = GameController.Arrows[0];
 			GameController.Arrows.RemoveAt(0);
-			UnityEngine.Object.DestroyObject(gameObject);
+			DestroyObject(oldest);
 		}
 	}
 
