@@ -7,10 +7,10 @@ using UnityEngine;
 public class gameEnum : MonoBehaviour {
 public static string Score = "archeryscore";
 public static string LevelsUnlocked = "archerylocks";
-public static string Truck2UnLocked = "bow2buy";
-public static string Truck3UnLocked = "bow3buy";
-public static string Truck4UnLocked = "bow4buy";
-public static string Truck5UnLocked = "bow5buy";
+public static string Bow2Unlocked = "bow2buy";
+public static string Bow3Unlocked = "bow3buy";
+public static string Bow4Unlocked = "bow4buy";
+public static string Bow5Unlocked = "bow5buy";
 public static string NoAds = "NoAds";
 
 	void Start () {
